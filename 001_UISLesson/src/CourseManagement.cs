@@ -1,0 +1,68 @@
+using System;
+using System.EnterpriseServices;
+using System.Data;
+
+namespace UIS.Lesson
+{
+	/// <summary>
+	/// Summary description for CourseManagement.
+	/// </summary>
+	[ JustInTimeActivation, Transaction(TransactionOption.Required, Isolation=TransactionIsolationLevel.Serializable )]
+	public class CourseManagement : ServicedComponent
+	{
+		public CourseManagement() {}
+
+		/// <summary>
+		/// Goes through find, which uses LIKE with wildcards on both sides. Any course whose id
+		/// contains courseId counts, so "CS1" is reported as existing when only "CS101" is stored.
+		/// </summary>
+		public bool exist( string courseId ) {
+			CourseInformation info = new CourseInformation();
+
+			DataTable tbl = info.find( courseId, "" );
+			return ( tbl.Rows.Count > 0 );
+		}
+
+		public DataTable search( string courseId, string courseName ) {
+			CourseInformation info = new CourseInformation();
+
+			DataTable tbl = info.find( courseId, courseName );
+			return tbl;
+		}
+
+		[AutoComplete]
+		public bool register( CourseInfo info ) {
+			if ( exist( info.courseId ) )
+				return false;
+			
+			CourseInformation inst = new CourseInformation();
+			return inst.create( info );
+		}
+
+		[AutoComplete]
+		public bool modify( CourseInfo newInfo ) {
+			if ( !exist( newInfo.courseId ) )
+				return false;
+			
+			CourseInformation inst = new CourseInformation();
+			return inst.update( newInfo );
+		}
+
+		public CourseInfo retrieve( string courseId ) {
+			CourseInformation inst = new CourseInformation();
+			return inst.retrieve( courseId );
+		}
+
+		[AutoComplete]
+		public bool remove( string courseId ) {
+			CourseInformation info = new CourseInformation();
+
+			LectureManagement lectureInfo = new LectureManagement();
+			// If lectures for this course exist in LectureInfo, the course is not deleted.
+			if ( lectureInfo.exist( courseId ) )
+				return false; // LectureInfo에 courseId에 해당하는 강의가 온존재하면 삭제되지 않음
+			
+			return info.delete( courseId );
+		}
+	}
+}

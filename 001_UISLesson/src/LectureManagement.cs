@@ -1,0 +1,116 @@
+using System;
+using System.EnterpriseServices;
+using System.Data;
+
+namespace UIS.Lesson
+{
+	/// <summary>
+	/// Summary description for LectureManagement.
+	/// </summary>
+	[ Transaction(TransactionOption.Required, 
+	Isolation=TransactionIsolationLevel.Serializable ), JustInTimeActivation ]
+	public class LectureManagement : ServicedComponent
+	{
+		public LectureManagement() {}
+
+		[AutoComplete]
+		public string register( LectureInfo info ) {
+			LectureInformation inst = new LectureInformation();
+			if ( inst.exist( info ) )
+				return null;
+			return inst.create( info );
+		}
+
+		[AutoComplete]
+		public bool modify( LectureInfo newInfo ) {
+			LectureInformation inst = new LectureInformation();
+			return inst.update( newInfo );
+		}
+
+		[AutoComplete]
+		public bool remove( string lectureId ) {
+			LectureInformation info = new LectureInformation();
+			return info.delete( lectureId );
+		}
+
+		/// <summary>
+		/// Uses the substring search with the professor join, so ids that contain courseId also
+		/// count, and lectures without a professor row are missed.
+		/// </summary>
+		public bool exist( string courseId ) {
+			LectureInformation info = new LectureInformation();
+
+			DataTable tbl = info.findByCourse( courseId, "", "", "" );
+			return ( tbl.Rows.Count > 0 );
+		}
+
+		public DataTable searchByCourse( string courseId, string courseName, string year, string semester ) {
+			LectureInformation inst = new LectureInformation();
+
+			DataTable tbl = inst.findByCourse( courseId, courseName, 
+				year, semester );
+			return tbl;
+		}
+
+		public DataTable searchByProfessor( string professorId, string year, string semester ) {
+			LectureInformation inst = new LectureInformation();
+
+			DataTable tbl = inst.findByProfessor( professorId, year, semester );
+			return tbl;
+		}
+
+		public LectureOfferingInfo retrieveOfferingInfo( string lectureId ) {
+			// inst.retrieve returns null for an unknown lectureId, which makes linfo.courseId
+			// throw. A missing course leaves the name null and the credit 0.
+			LectureOfferingInfo info = new LectureOfferingInfo();
+			LectureInformation inst = new LectureInformation();
+			LectureInfo linfo = inst.retrieve( lectureId );
+			info.courseId = linfo.courseId;
+			info.studentNumber = linfo.studentNumber;
+
+			CourseInformation cinst = new CourseInformation();
+			CourseInfo cinfo = cinst.retrieve( info.courseId );
+			info.courseName = cinfo.courseName;
+			info.credit = cinfo.credit;
+
+			UIS.Staff.ProfessorInformation pinst = new UIS.Staff.ProfessorInformation();
+			info.professorName = pinst.getName( linfo.professorId );
+
+			return info;
+		}
+
+		public LectureDetailedInfo retrieveDetailedInfo( string lectureId ) {
+			LectureInformation inst = new LectureInformation();
+			LectureDetailedInfo info = new LectureDetailedInfo();
+
+			LectureInfo linfo = inst.retrieve( lectureId );
+
+			info.courseId = linfo.courseId;
+			info.professorId = linfo.professorId;
+			// linfo.lectureId is the argument that retrieve copied in.
+			info.lectureId = linfo.lectureId;
+			info.year = linfo.year;
+			info.semester = linfo.semester;
+			info.minimum = linfo.minimum;
+			info.maximum = linfo.maximum;
+			info.studentNumber = linfo.studentNumber;
+
+			CourseInformation cinst = new CourseInformation();
+			CourseInfo cinfo = cinst.retrieve( info.courseId );
+			info.courseName = cinfo.courseName;
+			info.credit = cinfo.credit;
+			info.dept = cinfo.dept;
+			
+			UIS.Staff.ProfessorInformation pinst = new UIS.Staff.ProfessorInformation();
+
+			info.professorName = pinst.getName( info.professorId );
+
+			return info;
+		}
+
+		public LectureInfo retrieve( string lectureId ) {
+			LectureInformation inst = new LectureInformation();
+			return inst.retrieve( lectureId );
+		}
+	}
+}

@@ -1,0 +1,121 @@
+using System.Data;
+using System.Data.SqlClient;
+using System.EnterpriseServices;
+
+using UIS.Staff;
+
+namespace UIS.User
+{
+	/// <summary>
+	/// UserInformation에 대한 요약 설명입니다.
+	/// </summary>
+	[Transaction(TransactionOption.Supported)]
+	[JustInTimeActivation( true )]
+	public class UserInformation : ServicedComponent
+	{
+		public UserInformation()
+		{
+		}
+
+		public bool exist(string userId)
+		{
+			string selectString = "SELECT userIdColumn FROM UserInformationTable "
+								+ "WHERE userIdColumn = @userId";
+
+			SqlConnection conn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;"); 
+			
+			DataSet dataSet = new DataSet();
+			SqlDataAdapter dataAdapter = new SqlDataAdapter(selectString, conn);
+			dataAdapter.SelectCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
+
+			conn.Open();
+			dataAdapter.Fill(dataSet, "tblUserInfo");
+			conn.Close();
+
+			DataTable dataTable = dataSet.Tables["tblUserInfo"];
+
+			return dataTable.Rows.Count != 0;
+		}
+
+		public string getPassword(string userId)
+		{		
+			string selectString = "SELECT passwordColumn FROM UserInformationTable "
+				+ "WHERE userIdColumn = @userId";
+
+			SqlConnection conn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;"); 
+			
+			DataSet dataSet = new DataSet();
+			SqlDataAdapter dataAdapter = new SqlDataAdapter(selectString, conn);
+			dataAdapter.SelectCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
+
+			conn.Open();
+			dataAdapter.Fill(dataSet, "tblUserInfo");
+			conn.Close();
+
+			DataTable dataTable = dataSet.Tables["tblUserInfo"];
+
+			if( dataTable.Rows.Count == 0 ) return null;
+
+			DataRow row = dataTable.Rows[0];
+			string password = row["passwordColumn"].ToString();
+
+			return password;
+		}
+
+		[AutoComplete]
+		public bool delete(string userId)
+		{
+			string deleteString = "DELETE FROM UserInformationTable "
+								+ "WHERE userIdColumn = @userId";
+
+			SqlConnection conn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;"); 
+			SqlCommand deleteCommand = new SqlCommand(deleteString, conn);
+			deleteCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
+
+			conn.Open();
+			int count = deleteCommand.ExecuteNonQuery();
+			conn.Close();
+			
+			return count > 0;
+		}
+
+		[AutoComplete]
+		public bool updatePassword(string userId, string password)
+		{
+			string updateString = "UPDATE UserInformationTable SET "
+				+ "userIdColumn=@userId"
+				+ ", passwordColumn=@password"
+				+ " WHERE userIdColumn = @userId"; 	
+
+			SqlConnection conn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;"); 
+			SqlCommand updateCommand = new SqlCommand(updateString, conn);
+			updateCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
+			updateCommand.Parameters.AddWithValue("@password", password ?? string.Empty);
+
+			conn.Open();
+			updateCommand.ExecuteNonQuery();
+			conn.Close();
+			
+			return true;
+		}
+
+		[AutoComplete]
+		public bool create(string userId, string password)
+		{
+			string insertString = "INSERT INTO UserInformationTable "
+			    + "(userIdColumn, passwordColumn) "
+				+ "VALUES (@userId, @password) ";
+
+			SqlConnection conn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;"); 
+			SqlCommand insertCommand = new SqlCommand(insertString, conn);
+			insertCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
+			insertCommand.Parameters.AddWithValue("@password", password ?? string.Empty);
+
+			conn.Open();
+			insertCommand.ExecuteNonQuery();
+			conn.Close();
+			
+			return true;
+		}
+	}
+}
