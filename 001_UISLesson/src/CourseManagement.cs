@@ -13,14 +13,12 @@ namespace UIS.Lesson
 		public CourseManagement() {}
 
 		/// <summary>
-		/// Goes through find, which uses LIKE with wildcards on both sides. Any course whose id
-		/// contains courseId counts, so "CS1" is reported as existing when only "CS101" is stored.
+		/// Goes through retrieve, which matches the id exactly and leaves courseId null on no match.
 		/// </summary>
 		public bool exist( string courseId ) {
 			CourseInformation info = new CourseInformation();
 
-			DataTable tbl = info.find( courseId, "" );
-			return ( tbl.Rows.Count > 0 );
+			return ( info.retrieve( courseId ).courseId != null );
 		}
 
 		public DataTable search( string courseId, string courseName ) {

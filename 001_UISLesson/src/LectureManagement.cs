@@ -34,14 +34,17 @@ namespace UIS.Lesson
 		}
 
 		/// <summary>
-		/// Uses the substring search with the professor join, so ids that contain courseId also
-		/// count, and lectures without a professor row are missed.
+		/// Uses the substring search with the professor join, keeping only rows whose course id is
+		/// exactly courseId; lectures without a professor row are missed.
 		/// </summary>
 		public bool exist( string courseId ) {
 			LectureInformation info = new LectureInformation();
 
 			DataTable tbl = info.findByCourse( courseId, "", "", "" );
-			return ( tbl.Rows.Count > 0 );
+			foreach ( DataRow row in tbl.Rows )
+				if ( row[ "courseIdColumn" ].ToString() == courseId )
+					return true;
+			return false;
 		}
 
 		public DataTable searchByCourse( string courseId, string courseName, string year, string semester ) {

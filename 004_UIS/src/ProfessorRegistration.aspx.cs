@@ -48,10 +48,10 @@ namespace UIS
 		{
 			string sId = this.txtId.Text;
 			string sName = this.txtName.Text;
-			string sPassword = this.txtName.Text;
+			string sDept = this.txtDept.Text;
 			string sSSN = this.txtSSN.Text;
 
-			ProfessorInfo pif = new ProfessorInfo(sId, sName, sPassword, sSSN);
+			ProfessorInfo pif = new ProfessorInfo(sId, sName, sDept, sSSN);
 			ProfessorManagement pm = new ProfessorManagement();
 			pm.register(pif);
 
