@@ -30,6 +30,12 @@ namespace UIS.Tests
 		}
 
 		[Fact]
+		public void ComponentsHoldNoDatabasePassword() {
+			foreach ( System.Type type in new[] { typeof( CourseInformation ), typeof( ProfessorInformation ), typeof( LectureTakingInformation ), typeof( UserInformation ) } )
+				Assert.DoesNotContain( "P\0W\0D\0=", System.Text.Encoding.GetEncoding( 28591 ).GetString( System.IO.File.ReadAllBytes( type.Assembly.Location ) ) );
+		}
+
+		[Fact]
 		public void UserAccountsRegisterVerifyAndChangePassword() {
 			UserManagement um = new UserManagement();
 			Assert.True( um.register( "SUA", "pw" ) );
@@ -130,6 +136,14 @@ namespace UIS.Tests
 			info.maximum = 20;
 			Assert.True( lm.modify( info ) );
 			Assert.Equal( 20, lm.retrieve( lectureId ).maximum );
+			new LectureTaking().register( MakeStudent( "SLM" ), lectureId );
+			info.professorId = "PLM2";
+			Assert.True( lm.modify( info ) );
+			Assert.Equal( "SLM:LMC:2002:spring:PLM2", new LectureTaking().searchStudentByLecture( "LMC:2002:spring:PLM2" ).Rows[0]["lectureTakingIdColumn"] );
+			Assert.Equal( lectureId, lm.register( new LectureInfo( "LMC", "PLM", "2002", "spring", 0, 10 ) ) );
+			info.lectureId = "LMC:2002:spring:PLM2";
+			info.professorId = "PLM";
+			Assert.False( lm.modify( info ) );
 			Assert.True( lm.remove( lectureId ) );
 			Assert.Null( lm.retrieve( lectureId ) );
 		}
@@ -144,6 +158,7 @@ namespace UIS.Tests
 			Assert.True( lt.register( "SLT2", MakeLecture( "LTA", 9, 10 ) ) );
 			Assert.True( lt.register( "SLT2", MakeLecture( "LTB", 9, 10 ) ) );
 			Assert.False( lt.register( "SLT2", MakeLecture( "LTC", 1, 10 ) ) );
+			Assert.True( lt.register( "SLT2", new LectureManagement().register( new LectureInfo( "LTCC", "PLTC", "2003", "fall", 0, 10 ) ) ) );
 		}
 
 		[Fact]
@@ -170,8 +185,9 @@ namespace UIS.Tests
 			lt.register( MakeStudent( "SGA" ), three );
 			lt.register( "SGA", one );
 			lt.register( MakeStudent( "SGB" ), three );
+			lt.register( "SGB", one );
 			Assert.True( new GradeSubmission().register( new GradeSubmissionInfo[] {
-				new GradeSubmissionInfo( "SGA:" + three, "A" ), new GradeSubmissionInfo( "SGA:" + one, "C" ), new GradeSubmissionInfo( "SGB:" + three, "B+" ) } ) );
+				new GradeSubmissionInfo( "SGA:" + three, "A" ), new GradeSubmissionInfo( "SGA:" + one, "C" ), new GradeSubmissionInfo( "SGB:" + three, "B+" ), new GradeSubmissionInfo( "SGB:" + one, "" ) } ) );
 			DataTable report = new ReportCardRetrieval().searchGrade( "SGA", "2002", "spring" );
 			Assert.Equal( 2, report.Rows.Count );
 			Assert.Equal( "A", report.Select( "courseIdColumn = 'GAC'" )[0]["gradeColumn"] );
@@ -181,6 +197,8 @@ namespace UIS.Tests
 			Assert.Equal( 3.5f, lt.getAverageGradeForLecture( three ) );
 			Assert.Equal( 4, new StudentManagement().getTotalCredit( "SGA" ) );
 			Assert.Equal( 3.5f, new StudentManagement().getAverageGrade( "SGA" ) );
+			// A blank grade scores 0, as any grade other than A to D does.
+			Assert.Equal( new[] { 2.25f, 1f, 2.25f }, new[] { lt.getAverageGradeForStudent( "SGB", "2002", "spring" ), lt.getAverageGradeForLecture( one ), new StudentManagement().getAverageGrade( "SGB" ) } );
 		}
 	}
 }

@@ -36,13 +36,16 @@ namespace UIS.Tests
 			Assert.Contains( "href=\"LectureTakingMain.aspx\" target=\"main\"", b.Html );
 			Assert.Contains( "PasswordModification.aspx", b.Html );
 			Assert.Contains( "parent.window.location='Login.aspx'", b.Post( "btnLogout", "로그아웃" ).Html );
+			Assert.Contains( "parent.window.location='Login.aspx'", new Browser().Get( "Menu.aspx" ).Html );
 		}
 
 		[Fact]
 		public void PasswordModificationChangesTheLoginPassword() {
 			MakeStudent( "SPW" );
 			Browser b = new Browser( "SPW", "pw" ).Get( "PasswordModification.aspx" );
-			b.Post( "txtNewPassword1", "new", "txtNewPassword2", "new", "btnModify", "변경" );
+			b.Post( "txtNewPassword1", "new", "txtNewPassword2", "other", "btnModify", "변경" );
+			Assert.Contains( "암호를 변경하지 못하였습니다.", b.Html );
+			b.Get( "PasswordModification.aspx" ).Post( "txtNewPassword1", "new", "txtNewPassword2", "new", "btnModify", "변경" );
 			Assert.Contains( "암호를 성공적으로 변경하였습니다.", b.Html );
 			Assert.EndsWith( "/MainFrame.html", new Browser( "SPW", "new" ).Url );
 		}
@@ -69,6 +72,8 @@ namespace UIS.Tests
 			Assert.Equal( "노교수", b.Value( "txtName" ) );
 			b.Post( "txtName", "노교수", "txtDept", "통계", "txtSSN", "", "btnModify", "수정" );
 			Assert.Equal( "통계", b.Label( "lblDept" ) );
+			new Browser().Get( "ProfessorDetailedInformation.aspx?professorId=PDX" ).Post( "btnRemove", "삭제" );
+			Assert.NotNull( new ProfessorManagement().retrieve( "PDX" ) );
 			b.Post( "btnRemove", "삭제" );
 			Assert.EndsWith( "/ProfessorManagementMain.aspx", b.Url );
 			Assert.Null( new ProfessorManagement().retrieve( "PDX" ) );
@@ -98,6 +103,7 @@ namespace UIS.Tests
 			string href = b.Find( "href=\"(LectureTakingRegistrationProc.aspx[^\"]*)\"" );
 			Assert.Equal( "수강신청이 성공하였습니다.", b.Get( href ).Label( "lblMsg" ) );
 			Assert.Equal( "수강신청이 실패하였습니다.", b.Get( href ).Label( "lblMsg" ) );
+			Assert.Equal( "수강신청이 실패하였습니다.", b.Get( "LectureTakingRegistrationProc.aspx" ).Label( "lblMsg" ) );
 			b.Get( "LectureTakingMain.aspx" ).Post( "txtCourseId", "LPC", "txtCourseName", "", "btnSearch", "검색" );
 			Assert.Contains( "이미 신청", b.Html );
 		}

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.EnterpriseServices;
 
@@ -12,6 +13,8 @@ namespace UIS.Lesson
 	JustInTimeActivation]
 	public class CourseInformation : ServicedComponent
 	{
+		private static string connectionString = ConfigurationManager.ConnectionStrings[ "UIS" ].ConnectionString;
+
 		public CourseInformation() {}
 
 		[AutoComplete]
@@ -19,7 +22,7 @@ namespace UIS.Lesson
 			string sql = "INSERT INTO CourseInformationTable (idColumn, nameColumn, creditColumn, deptColumn, descColumn) " +
 						 "VALUES (@courseId, @courseName, @credit, @dept, @desc)";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			SqlCommand cmd = new SqlCommand(sql, conn);
 			cmd.Parameters.AddWithValue( "@courseId", info.courseId ?? "" );
 			cmd.Parameters.AddWithValue( "@courseName", info.courseName ?? "" );
@@ -38,7 +41,7 @@ namespace UIS.Lesson
 			string sql = "UPDATE CourseInformationTable SET nameColumn=@courseName, creditColumn=@credit"
 						+ ", deptColumn=@dept, descColumn=@desc WHERE idColumn = @courseId";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			SqlCommand cmd = new SqlCommand(sql, conn);
 			cmd.Parameters.AddWithValue( "@courseName", info.courseName ?? "" );
 			cmd.Parameters.AddWithValue( "@credit", info.credit );
@@ -58,7 +61,7 @@ namespace UIS.Lesson
 		public DataTable find( string courseId, string courseName ) {
 			string sql = "SELECT idColumn as courseIdColumn, nameColumn as courseNameColumn, creditColumn, deptColumn, descColumn FROM CourseInformationTable WHERE ( idColumn LIKE '%' + @courseId + '%' ) AND ( nameColumn LIKE '%' + @courseName + '%' )";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			DataSet ds = new DataSet();
 			SqlDataAdapter da = new SqlDataAdapter( sql, conn );
 			da.SelectCommand.Parameters.AddWithValue( "@courseId", courseId ?? "" );
@@ -77,7 +80,7 @@ namespace UIS.Lesson
 		public bool delete( string courseId ) {
 			string sql = "DELETE FROM CourseInformationTable WHERE idColumn = @courseId";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			SqlCommand cmd = new SqlCommand(sql, conn);
 			cmd.Parameters.AddWithValue( "@courseId", courseId ?? "" );
 			conn.Open();
@@ -94,7 +97,7 @@ namespace UIS.Lesson
 			CourseInfo info = new CourseInfo();
 			string sql = "SELECT idColumn as courseIdColumn, nameColumn as courseNameColumn, creditColumn, deptColumn, descColumn FROM CourseInformationTable WHERE IdColumn = @courseId";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			DataSet ds = new DataSet();
 			SqlDataAdapter da = new SqlDataAdapter( sql, conn );
 			da.SelectCommand.Parameters.AddWithValue( "@courseId", courseId ?? "" );
@@ -125,7 +128,7 @@ namespace UIS.Lesson
 		private string getName( string courseId ) {
 			string sql = "SELECT nameColumn FROM CourseInformationTable WHERE IdColumn = @courseId";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			DataSet ds = new DataSet();
 			SqlDataAdapter da = new SqlDataAdapter( sql, conn );
 			da.SelectCommand.Parameters.AddWithValue( "@courseId", courseId ?? "" );

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.EnterpriseServices;
 
@@ -11,6 +12,8 @@ namespace UIS.Lesson
 	JustInTimeActivation]
 	public class LectureInformation : ServicedComponent
 	{
+		private static string connectionString = ConfigurationManager.ConnectionStrings[ "UIS" ].ConnectionString;
+
 		public LectureInformation() {}
 
 		/// <summary>
@@ -39,7 +42,7 @@ namespace UIS.Lesson
 			string sql = "INSERT INTO LectureInformationTable (lectureIdColumn, courseIdColumn, yearColumn, semesterColumn, minimumColumn, maximumColumn, studentNumberColumn, professorIdColumn) " +
 						 "VALUES (@lectureId, @courseId, @year, @semester, @minimum, @maximum, 0, @professorId)";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			SqlCommand cmd = new SqlCommand(sql, conn);
 			cmd.Parameters.AddWithValue( "@lectureId", lectureId );
 			cmd.Parameters.AddWithValue( "@courseId", info.courseId ?? "" );
@@ -59,7 +62,7 @@ namespace UIS.Lesson
 		public bool delete( string lectureId ) {
 			string sql = "DELETE FROM LectureInformationTable WHERE lectureIdColumn = @lectureId";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			SqlCommand cmd = new SqlCommand(sql, conn);
 			cmd.Parameters.AddWithValue( "@lectureId", lectureId ?? "" );
 			conn.Open();
@@ -70,9 +73,10 @@ namespace UIS.Lesson
 
 		[AutoComplete]
 		public bool update( LectureInfo info ) {
-			string sql = "UPDATE LectureInformationTable SET " + "courseIdColumn=@courseId, professorIdColumn=@professorId, " + "yearColumn=@year, semesterColumn=@semester, maximumColumn=@maximum, minimumColumn=@minimum" + " WHERE lectureIdColumn = @lectureId";
+			// The key follows the new fields, and the lecture's registrations follow the key.
+			string sql = "UPDATE LectureInformationTable SET " + "lectureIdColumn=@newLectureId, courseIdColumn=@courseId, professorIdColumn=@professorId, " + "yearColumn=@year, semesterColumn=@semester, maximumColumn=@maximum, minimumColumn=@minimum" + " WHERE lectureIdColumn = @lectureId";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			SqlCommand cmd = new SqlCommand(sql, conn);
 			cmd.Parameters.AddWithValue( "@courseId", info.courseId ?? "" );
 			cmd.Parameters.AddWithValue( "@professorId", info.professorId ?? "" );
@@ -81,7 +85,10 @@ namespace UIS.Lesson
 			cmd.Parameters.AddWithValue( "@maximum", info.maximum );
 			cmd.Parameters.AddWithValue( "@minimum", info.minimum );
 			cmd.Parameters.AddWithValue( "@lectureId", info.lectureId ?? "" );
+			cmd.Parameters.AddWithValue( "@newLectureId", getLectureId( info ) );
 			conn.Open();
+			cmd.ExecuteNonQuery();
+			cmd.CommandText = "UPDATE LectureTakingInformationTable SET lectureIdColumn=@newLectureId, lectureTakingIdColumn=studentIdColumn + ':' + @newLectureId WHERE lectureIdColumn = @lectureId";
 			cmd.ExecuteNonQuery();
 			conn.Close();
 			return true;
@@ -94,7 +101,7 @@ namespace UIS.Lesson
 		public DataTable findByCourse( string courseId, string courseName, string year, string semester ) {
 			string sql = "SELECT CourseInformationTable.idColumn as courseIdColumn, CourseInformationTable.nameColumn as courseNameColumn, CourseInformationTable.deptColumn as deptColumn, creditColumn, ProfessorInformationTable.idColumn as professorIdColumn, ProfessorInformationTable.nameColumn as professorNameColumn, LectureInformationTable.lectureIdColumn as lectureIdColumn, yearColumn, semesterColumn, minimumColumn, maximumColumn, studentNumberColumn FROM CourseInformationTable, LectureInformationTable, ProfessorInformationTable WHERE ( CourseInformationTable.idColumn LIKE '%' + @courseId + '%' ) AND ( CourseInformationTable.nameColumn LIKE '%' + @courseName + '%' ) AND ( LectureInformationTable.yearColumn LIKE '%' + @year + '%' ) AND ( LectureInformationTable.semesterColumn LIKE '%' + @semester + '%' ) AND ( CourseInformationTable.idColumn = LectureInformationTable.courseIdColumn ) AND ( LectureInformationTable.professorIdColumn = ProfessorInformationTable.idColumn )";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			DataSet ds = new DataSet();
 			SqlDataAdapter da = new SqlDataAdapter( sql, conn );
 			da.SelectCommand.Parameters.AddWithValue( "@courseId", courseId ?? "" );
@@ -115,7 +122,7 @@ namespace UIS.Lesson
 			// No course-name filter. professorId is also matched as a substring.
 			string sql = "SELECT CourseInformationTable.idColumn as courseIdColumn, CourseInformationTable.nameColumn as courseNameColumn, creditColumn, LectureInformationTable.lectureIdColumn as lectureIdColumn, studentNumberColumn, LectureInformationTable.professorIdColumn, yearColumn, semesterColumn FROM CourseInformationTable, LectureInformationTable, ProfessorInformationTable WHERE ( LectureInformationTable.professorIdColumn LIKE '%' + @professorId + '%' ) AND ( LectureInformationTable.yearColumn LIKE '%' + @year + '%' ) AND ( LectureInformationTable.semesterColumn LIKE '%' + @semester + '%' ) AND ( CourseInformationTable.idColumn = LectureInformationTable.courseIdColumn ) AND ( LectureInformationTable.professorIdColumn = ProfessorInformationTable.idColumn )";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			DataSet ds = new DataSet();
 			SqlDataAdapter da = new SqlDataAdapter( sql, conn );
 			da.SelectCommand.Parameters.AddWithValue( "@professorId", professorId ?? "" );
@@ -135,7 +142,7 @@ namespace UIS.Lesson
 		public bool updateStudentNumber( string lectureId, int studentNumber ) {
 			string sql = "UPDATE LectureInformationTable SET " + "studentNumberColumn=@studentNumber WHERE lectureIdColumn = @lectureId";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			SqlCommand cmd = new SqlCommand(sql, conn);
 			cmd.Parameters.AddWithValue( "@studentNumber", studentNumber );
 			cmd.Parameters.AddWithValue( "@lectureId", lectureId ?? "" );
@@ -163,7 +170,7 @@ namespace UIS.Lesson
 		public int getStudentNumber( string lectureId ) {
 			string sql = "SELECT studentNumberColumn FROM LectureInformationTable WHERE LectureInformationTable.lectureIdColumn = @lectureId";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			DataSet ds = new DataSet();
 			SqlDataAdapter da = new SqlDataAdapter( sql, conn );
 			da.SelectCommand.Parameters.AddWithValue( "@lectureId", lectureId ?? "" );
@@ -186,7 +193,7 @@ namespace UIS.Lesson
 		public int getMaximum( string lectureId ) {
 			string sql = "SELECT maximumColumn FROM LectureInformationTable WHERE LectureInformationTable.lectureIdColumn = @lectureId";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			DataSet ds = new DataSet();
 			SqlDataAdapter da = new SqlDataAdapter( sql, conn );
 			da.SelectCommand.Parameters.AddWithValue( "@lectureId", lectureId ?? "" );
@@ -211,7 +218,7 @@ namespace UIS.Lesson
 			LectureInfo info = new LectureInfo();
 			string sql = "SELECT courseIdColumn, professorIdColumn, yearColumn, semesterColumn, minimumColumn, maximumColumn, studentNumberColumn FROM LectureInformationTable WHERE LectureInformationTable.lectureIdColumn = @lectureId";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			DataSet ds = new DataSet();
 			SqlDataAdapter da = new SqlDataAdapter( sql, conn );
 			da.SelectCommand.Parameters.AddWithValue( "@lectureId", lectureId ?? "" );
@@ -246,7 +253,7 @@ namespace UIS.Lesson
 			// + 3 + 2 = 8, and no rows gives 0.
 			string sql = "SELECT CourseInformationTable.creditColumn FROM CourseInformationTable, LectureTakingInformationTable, LectureInformationTable WHERE ( LectureTakingInformationTable.studentIdColumn = @studentId ) AND ( LectureInformationTable.yearColumn LIKE @year ) AND ( LectureInformationTable.semesterColumn LIKE @semester ) AND ( LectureTakingInformationTable.lectureIdColumn = LectureInformationTable.lectureIdColumn) AND ( LectureInformationTable.courseIdColumn = CourseInformationTable.idColumn) ";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			DataSet ds = new DataSet();
 			SqlDataAdapter da = new SqlDataAdapter( sql, conn );
 			da.SelectCommand.Parameters.AddWithValue( "@studentId", studentId ?? "" );
@@ -271,7 +278,7 @@ namespace UIS.Lesson
 			// Returns 0 when the lecture or its course is missing.
 			string sql = "SELECT CourseInformationTable.creditColumn FROM CourseInformationTable, LectureInformationTable WHERE ( LectureInformationTable.lectureIdColumn = @lectureId ) AND ( LectureInformationTable.courseIdColumn = CourseInformationTable.idColumn) ";
 			SqlConnection conn =
-				new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+				new SqlConnection(connectionString);
 			DataSet ds = new DataSet();
 			SqlDataAdapter da = new SqlDataAdapter( sql, conn );
 			da.SelectCommand.Parameters.AddWithValue( "@lectureId", lectureId ?? "" );

@@ -24,6 +24,8 @@ namespace UIS.Lesson
 		[AutoComplete]
 		public bool modify( LectureInfo newInfo ) {
 			LectureInformation inst = new LectureInformation();
+			if ( inst.getLectureId( newInfo ) != newInfo.lectureId && inst.exist( newInfo ) )
+				return false;
 			return inst.update( newInfo );
 		}
 
@@ -63,11 +65,13 @@ namespace UIS.Lesson
 		}
 
 		public LectureOfferingInfo retrieveOfferingInfo( string lectureId ) {
-			// inst.retrieve returns null for an unknown lectureId, which makes linfo.courseId
-			// throw. A missing course leaves the name null and the credit 0.
+			// An unknown lectureId gives an empty info. A missing course leaves the name null and
+			// the credit 0.
 			LectureOfferingInfo info = new LectureOfferingInfo();
 			LectureInformation inst = new LectureInformation();
 			LectureInfo linfo = inst.retrieve( lectureId );
+			if ( linfo == null )
+				return info;
 			info.courseId = linfo.courseId;
 			info.studentNumber = linfo.studentNumber;
 
@@ -87,6 +91,8 @@ namespace UIS.Lesson
 			LectureDetailedInfo info = new LectureDetailedInfo();
 
 			LectureInfo linfo = inst.retrieve( lectureId );
+			if ( linfo == null )
+				return info;
 
 			info.courseId = linfo.courseId;
 			info.professorId = linfo.professorId;

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.EnterpriseServices;
 using System.Drawing.Printing;
@@ -37,13 +38,15 @@ namespace UIS.Staff
     [Transaction(TransactionOption.Supported)]
     public class ProfessorInformation : ServicedComponent 
     {
+        private static string connectionString = ConfigurationManager.ConnectionStrings["UIS"].ConnectionString;
+
         public ProfessorInformation() { }
         public DataTable findByDept(string dept)
         {
             // Exact match on department, unlike find, which uses LIKE; an empty dept only matches
             // rows whose deptColumn is the empty string.
             string dml = "SELECT idColumn as professorIdColumn, nameColumn as professorNameColumn, deptColumn, SSNColumn FROM ProfessorInformationTable WHERE ( deptColumn = @dept)";
-			SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+			SqlConnection sqlConnection = new SqlConnection(connectionString);
 			DataSet dataSet = new DataSet();
 			SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             // A null argument is sent as an empty string because AddWithValue with null leaves the
@@ -63,7 +66,7 @@ namespace UIS.Staff
             // Substring search on both id and name; an empty or null argument becomes '%%', which
             // matches every non-null value, so find("", "") returns all professors.
             string dml = "SELECT idColumn, nameColumn, deptColumn, SSNColumn FROM ProfessorInformationTable WHERE ( idColumn LIKE '%' + @professorId + '%') AND ( nameColumn LIKE '%' + @name + '%')";
-			SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+			SqlConnection sqlConnection = new SqlConnection(connectionString);
 			DataSet dataSet = new DataSet();
 			SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@professorId", professorId ?? "");
@@ -78,7 +81,7 @@ namespace UIS.Staff
         public ProfessorInfo retrieve(string professorId)
         {
             string dml = "SELECT idColumn, nameColumn, deptColumn, SSNColumn FROM ProfessorInformationTable WHERE idColumn = @professorId";
-            SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+            SqlConnection sqlConnection = new SqlConnection(connectionString);
             DataSet dataSet = new DataSet();
             SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@professorId", professorId ?? "");
@@ -103,7 +106,7 @@ namespace UIS.Staff
         public string getName(string professorId)
         {
             string dml = "SELECT nameColumn FROM ProfessorInformationTable WHERE ( idColumn = @professorId)";
-			SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+			SqlConnection sqlConnection = new SqlConnection(connectionString);
 			DataSet dataSet = new DataSet();
 			SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@professorId", professorId ?? "");
@@ -133,7 +136,7 @@ namespace UIS.Staff
             // The row is located by id and idColumn is set to that same id, so this can never
             // change a professor's id; an unknown id updates nothing yet still returns true.
             string str = "UPDATE ProfessorInformationTable SET idColumn=@id, nameColumn=@name, deptColumn=@dept, SSNColumn=@SSN WHERE idColumn = @id";
-            SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+            SqlConnection sqlConnection = new SqlConnection(connectionString);
             SqlCommand sqlCommand = new SqlCommand(str, sqlConnection);
             sqlCommand.Parameters.AddWithValue("@id", info.id ?? "");
             sqlCommand.Parameters.AddWithValue("@name", info.name ?? "");
@@ -150,7 +153,7 @@ namespace UIS.Staff
         public bool delete(string professorId) 
         {
             string str = "DELETE FROM ProfessorInformationTable WHERE idColumn = @professorId";
-			SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+			SqlConnection sqlConnection = new SqlConnection(connectionString);
             SqlCommand sqlCommand = new SqlCommand(str, sqlConnection);
             sqlCommand.Parameters.AddWithValue("@professorId", professorId ?? "");
 			sqlConnection.Open();
@@ -167,7 +170,7 @@ namespace UIS.Staff
             // No existence check is made here; a duplicate id either fails on a key constraint,
             // throwing and aborting the transaction, or inserts a second row.
             string str = "INSERT INTO ProfessorInformationTable (idColumn, nameColumn, deptColumn, SSNColumn) VALUES (@id, @name, @dept, @SSN) ";
-			SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+			SqlConnection sqlConnection = new SqlConnection(connectionString);
             SqlCommand sqlCommand = new SqlCommand(str, sqlConnection);
             sqlCommand.Parameters.AddWithValue("@id", info.id ?? "");
             sqlCommand.Parameters.AddWithValue("@name", info.name ?? "");

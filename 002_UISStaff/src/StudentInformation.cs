@@ -1,6 +1,7 @@
 using System;
 using System.Security.Cryptography;
 using System.Data;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.EnterpriseServices;
 using System.Web;
@@ -34,6 +35,7 @@ namespace UIS.Staff
     [Transaction(TransactionOption.Supported)]
     public class StudentInformation : ServicedComponent 
     {
+        private static string connectionString = ConfigurationManager.ConnectionStrings["UIS"].ConnectionString;
 
         public StudentInformation() { }
         public DataTable find(string studentId, string name)
@@ -41,7 +43,7 @@ namespace UIS.Staff
             // Substring match on both fields; null or empty arguments become '%%' and match every
             // row with non-null id and name.
             string dml = "SELECT idColumn, nameColumn, deptColumn, SSNColumn FROM StudentInformationTable WHERE idColumn LIKE '%' + @studentId + '%' AND nameColumn LIKE '%' + @name + '%' ";
-            SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+            SqlConnection sqlConnection = new SqlConnection(connectionString);
             DataSet dataSet = new DataSet();
             SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@studentId", studentId ?? "");
@@ -56,7 +58,7 @@ namespace UIS.Staff
         public StudentInfo retrieve(string studentId)
         {
             string dml = "SELECT idColumn, nameColumn, deptColumn, SSNColumn FROM StudentInformationTable WHERE idColumn = @studentId";
-            SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+            SqlConnection sqlConnection = new SqlConnection(connectionString);
             DataSet dataSet = new DataSet();
             SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@studentId", studentId ?? "");
@@ -87,7 +89,7 @@ namespace UIS.Staff
 				"WHERE LectureTakingInformationTable.studentIdColumn = @studentId " + 
 				"AND CourseInformationTable.idColumn = LectureInformationTable.courseIdColumn " + 
 				"AND LectureTakingInformationTable.lectureIdColumn = LectureInformationTable.lectureIdColumn";
-            SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+            SqlConnection sqlConnection = new SqlConnection(connectionString);
             DataSet dataSet = new DataSet();
             SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@studentId", studentId ?? "");
@@ -102,7 +104,7 @@ namespace UIS.Staff
         public bool delete(string studentId)
         {
             string str = "DELETE FROM StudentInformationTable WHERE idColumn = @studentId";
-			SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+			SqlConnection sqlConnection = new SqlConnection(connectionString);
             SqlCommand sqlCommand = new SqlCommand(str, sqlConnection);
             sqlCommand.Parameters.AddWithValue("@studentId", studentId ?? "");
 			sqlConnection.Open();
@@ -118,7 +120,7 @@ namespace UIS.Staff
         public bool create(StudentInfo info)
         {
             string str = "INSERT INTO StudentInformationTable (idColumn, nameColumn, deptColumn, SSNColumn) VALUES (@id, @name, @dept, @SSN) ";
-			SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+			SqlConnection sqlConnection = new SqlConnection(connectionString);
             SqlCommand sqlCommand = new SqlCommand(str, sqlConnection);
             sqlCommand.Parameters.AddWithValue("@id", info.id ?? "");
             sqlCommand.Parameters.AddWithValue("@name", info.name ?? "");
@@ -137,7 +139,7 @@ namespace UIS.Staff
             // Id is both key and new value, so the id never changes; returns true even if no row
             // matched.
             string str = "UPDATE StudentInformationTable SET idColumn=@id, nameColumn=@name, deptColumn=@dept, SSNColumn=@SSN WHERE idColumn = @id";
-			SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+			SqlConnection sqlConnection = new SqlConnection(connectionString);
 			SqlCommand sqlCommand = new SqlCommand(str, sqlConnection);
             sqlCommand.Parameters.AddWithValue("@id", info.id ?? "");
             sqlCommand.Parameters.AddWithValue("@name", info.name ?? "");
@@ -159,7 +161,7 @@ namespace UIS.Staff
         public string getName(string studentId)
         {
             string dml = "SELECT nameColumn FROM StudentInformationTable WHERE ( idColumn = @studentId)";
-            SqlConnection sqlConnection = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+            SqlConnection sqlConnection = new SqlConnection(connectionString);
             DataSet dataSet = new DataSet();
             SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@studentId", studentId ?? "");
@@ -203,10 +205,10 @@ namespace UIS.Staff
                 cumulatedCredit += credit;
 
                 int point = 0;
-                // Only the first letter counts, so A+, A and A- all score 4. An empty grade string
-                // throws IndexOutOfRangeException, and any letter other than A to D, including F,
-                // scores 0 but its credits still count toward the divisor.
-                switch (row["gradeColumn"].ToString().ToUpper()[0])
+                // Only the first letter counts, so A+, A and A- all score 4. An empty grade string,
+                // like any letter other than A to D, including F, scores 0 but its credits still
+                // count toward the divisor.
+                switch (row["gradeColumn"].ToString().ToUpper().PadRight(1)[0])
                 {
                     case 'A': //A OR A+ OR A-
                         point = 4;

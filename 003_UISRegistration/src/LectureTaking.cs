@@ -28,7 +28,8 @@ namespace UIS.Registration
             if (number >=maximum)
                 return false;
 
-         	int total = lecture.getTotalCredit(studentId,"2002","spring");
+            Lesson.LectureInfo info = lecture.retrieve(lectureId);
+         	int total = lecture.getTotalCredit(studentId,info.year,info.semester);
             int cur = lecture.getCredit(lectureId);
             	
             if (total+cur>18)
@@ -96,7 +97,7 @@ int count = 0;
             foreach (DataRow row in source.Rows){
                 int credit = int.Parse(row["creditColumn"].ToString());
                 int gradeScore = 0;
-                switch (row["gradeColumn"].ToString().ToUpper()[0]){
+                switch (row["gradeColumn"].ToString().ToUpper().PadRight(1)[0]){
                     case 'A': gradeScore = 4; break;
                     case 'B': gradeScore = 3; break;
                     case 'C': gradeScore = 2; break;
@@ -120,7 +121,7 @@ int count = 0;
             foreach (DataRow row in source.Rows){
                 int credit = int.Parse(row["creditColumn"].ToString());
                 int gradeScore = 0;
-                switch (row["gradeColumn"].ToString().ToUpper()[0]){
+                switch (row["gradeColumn"].ToString().ToUpper().PadRight(1)[0]){
                     case 'A': gradeScore = 4; break;
                     case 'B': gradeScore = 3; break;
                     case 'C': gradeScore = 2; break;

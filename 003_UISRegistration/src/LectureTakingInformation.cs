@@ -1,5 +1,6 @@
 using System;
 using System.EnterpriseServices;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.Data;
 
@@ -9,6 +10,8 @@ namespace UIS.Registration
     [TransactionAttribute(TransactionOption.Supported)]
     public class LectureTakingInformation : ServicedComponent
     {
+        private static string connectionString = ConfigurationManager.ConnectionStrings["UIS"].ConnectionString;
+
         public LectureTakingInformation()
         {
         }
@@ -35,7 +38,7 @@ namespace UIS.Registration
 					", " + "'N/A'" +
 			") ";
                         
-            SqlConnection cnn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+            SqlConnection cnn = new SqlConnection(connectionString);
             SqlCommand command= new SqlCommand(sql,cnn);
             command.Parameters.AddWithValue("@lectureTakingId", lectureTakingId);
             command.Parameters.AddWithValue("@studentId", studentId ?? "");
@@ -70,7 +73,7 @@ namespace UIS.Registration
 					"AND ( LectureInformationTable.courseIdColumn = CourseInformationTable.idColumn) ";
 
 
-   		  SqlConnection cnn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+   		  SqlConnection cnn = new SqlConnection(connectionString);
    		 DataSet ds = new DataSet();
 
 		 SqlDataAdapter adapter=new SqlDataAdapter(querySQL, cnn); 
@@ -93,7 +96,7 @@ namespace UIS.Registration
 			"FROM LectureTakingInformationTable "+
 			"WHERE LectureTakingInformationTable.lectureTakingIdColumn = @lectureTakingId"; 
 
-   		  SqlConnection cnn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+   		  SqlConnection cnn = new SqlConnection(connectionString);
    		 DataSet ds = new DataSet();
 
 		 SqlDataAdapter adapter=new SqlDataAdapter(querySQL, cnn); 
@@ -129,7 +132,7 @@ namespace UIS.Registration
 					"AND ( LectureInformationTable.courseIdColumn = CourseInformationTable.idColumn) " +
 					"AND ( LectureTakingInformationTable.studentIdColumn = StudentInformationTable.idColumn) ";
 
-   		  SqlConnection cnn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+   		  SqlConnection cnn = new SqlConnection(connectionString);
    		 DataSet ds = new DataSet();
 
 		 SqlDataAdapter adapter=new SqlDataAdapter(querySQL, cnn); 
@@ -148,7 +151,7 @@ namespace UIS.Registration
             string sql = 	"UPDATE LectureTakingInformationTable " + 
 				"SET gradeColumn=@newGrade " +
 				"WHERE lectureTakingIdColumn = @lectureTakingId"; 
-  		  SqlConnection cnn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+  		  SqlConnection cnn = new SqlConnection(connectionString);
   		  SqlCommand command= new SqlCommand(sql,cnn);
             command.Parameters.AddWithValue("@newGrade", newGrade ?? "");
             command.Parameters.AddWithValue("@lectureTakingId", lectureTakingId ?? "");
@@ -166,7 +169,7 @@ namespace UIS.Registration
 			"FROM LectureTakingInformationTable "+
 			"WHERE LectureTakingInformationTable.lectureTakingIdColumn = @lectureTakingId"; 
 
-   		  SqlConnection cnn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+   		  SqlConnection cnn = new SqlConnection(connectionString);
    		 DataSet ds = new DataSet();
 
 		 SqlDataAdapter adapter=new SqlDataAdapter(querySQL, cnn); 
@@ -187,7 +190,7 @@ namespace UIS.Registration
        [AutoCompleteAttribute()]
         public bool delete(string lectureTakingId)
         {
-  		  SqlConnection cnn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+  		  SqlConnection cnn = new SqlConnection(connectionString);
   		  string sql = 	"DELETE FROM LectureTakingInformationTable " + 
 				"WHERE lectureTakingIdColumn = @lectureTakingId"; 
             cnn.Open();
@@ -223,7 +226,7 @@ namespace UIS.Registration
 					"AND LectureInformationTable.courseIdColumn = CourseInformationTable.idColumn "+
 					"AND LectureInformationTable.professorIdColumn = ProfessorInformationTable.idColumn";
 
-   		  SqlConnection cnn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;");
+   		  SqlConnection cnn = new SqlConnection(connectionString);
    		 DataSet ds = new DataSet();
 
 		 SqlDataAdapter adapter=new SqlDataAdapter(querySQL, cnn); 

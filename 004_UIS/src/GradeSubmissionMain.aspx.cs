@@ -20,6 +20,11 @@ namespace UIS
 	
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(Session["userId"] == null)
+			{
+				Response.Write("<SCRIPT language='javascript'>parent.window.location='Login.aspx';</SCRIPT>");
+				return;
+			}
 			if(!this.Page.IsPostBack)
 			{
 				LectureManagement lm = new LectureManagement();

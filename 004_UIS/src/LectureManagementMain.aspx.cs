@@ -125,7 +125,11 @@ namespace UIS
 		private void btnModify_Click(object sender, System.EventArgs e)
 		{
 			LectureManagement lm = new LectureManagement();
-			showResult(lm.modify(getLectureInfo()), "수정");
+			LectureInfo info = getLectureInfo();
+			bool bSuccess = lm.modify(info);
+			showResult(bSuccess, "수정");
+			if(bSuccess)
+				this.lblLectureId.Text = new LectureInformation().getLectureId(info);
 		}
 
 		private void btnRemove_Click(object sender, System.EventArgs e)

@@ -42,6 +42,11 @@ namespace UIS
 
 		private void btnSearch_Click(object sender, System.EventArgs e)
 		{
+			if(Session["userId"] == null)
+			{
+				Response.Write("<SCRIPT language='javascript'>parent.window.location='Login.aspx';</SCRIPT>");
+				return;
+			}
 			string sUserId = Session["userId"].ToString();
 			string sCourseId = txtCourseId.Text;
 			string sCourseName = txtCourseName.Text;

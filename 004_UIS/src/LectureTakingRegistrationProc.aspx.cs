@@ -16,8 +16,13 @@ namespace UIS
 	
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(Session["userId"] == null)
+			{
+				Response.Write("<SCRIPT language='javascript'>parent.window.location='Login.aspx';</SCRIPT>");
+				return;
+			}
 			string sUserId = Session["userId"].ToString();
-			string sLectureId = this.Request["lectureId"].ToString();
+			string sLectureId = this.Request["lectureId"];
 			LectureTaking lt = new LectureTaking();
 			if (lt.register(sUserId, sLectureId)==true) 
 				lblMsg.Text = "수강신청이 성공하였습니다.";

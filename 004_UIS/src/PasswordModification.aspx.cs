@@ -41,11 +41,16 @@ namespace UIS
 
 		private void btnModify_Click(object sender, System.EventArgs e)
 		{
+			if(Session["userId"] == null)
+			{
+				Response.Write("<SCRIPT language='javascript'>parent.window.location='Login.aspx';</SCRIPT>");
+				return;
+			}
 			UserManagement um = new UserManagement();
 			string sUserId = Session["userId"].ToString();
 			string sPassword = this.txtNewPassword1.Text;
 
-			if(um.modifyPassword(sUserId, sPassword)==true)
+			if(this.Page.IsValid && um.modifyPassword(sUserId, sPassword)==true)
 				Response.Write("암호를 성공적으로 변경하였습니다.");
 			else
 				Response.Write("암호를 변경하지 못하였습니다.");

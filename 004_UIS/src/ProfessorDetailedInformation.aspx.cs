@@ -68,6 +68,8 @@ namespace UIS
 		private void btnRemove_Click(object sender, System.EventArgs e)
 		{
 			string sProfessorId = this.Request["professorId"].ToString();
+			if(this.Session["userId"] == null || new UIS.User.UserManagement().getUserType(this.Session["userId"].ToString()) != "Haksa")
+				return;
 			
 			ProfessorManagement pm = new ProfessorManagement();
 			pm.remove(sProfessorId);

@@ -47,6 +47,11 @@ namespace UIS
 
 		private void btnSearch_Click(object sender, System.EventArgs e)
 		{
+			if(Session["userId"] == null)
+			{
+				Response.Write("<SCRIPT language='javascript'>parent.window.location='Login.aspx';</SCRIPT>");
+				return;
+			}
 			string sUserId = Session["userId"].ToString();
 			string sYear = txtYear.Text;
 			string sSemester = this.ddlSemester.SelectedItem.Value.ToString();

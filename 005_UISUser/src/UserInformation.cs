@@ -1,4 +1,5 @@
 using System.Data;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.EnterpriseServices;
 
@@ -13,6 +14,8 @@ namespace UIS.User
 	[JustInTimeActivation( true )]
 	public class UserInformation : ServicedComponent
 	{
+		private static string connectionString = ConfigurationManager.ConnectionStrings["UIS"].ConnectionString;
+
 		public UserInformation()
 		{
 		}
@@ -22,7 +25,7 @@ namespace UIS.User
 			string selectString = "SELECT userIdColumn FROM UserInformationTable "
 								+ "WHERE userIdColumn = @userId";
 
-			SqlConnection conn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;"); 
+			SqlConnection conn = new SqlConnection(connectionString); 
 			
 			DataSet dataSet = new DataSet();
 			SqlDataAdapter dataAdapter = new SqlDataAdapter(selectString, conn);
@@ -42,7 +45,7 @@ namespace UIS.User
 			string selectString = "SELECT passwordColumn FROM UserInformationTable "
 				+ "WHERE userIdColumn = @userId";
 
-			SqlConnection conn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;"); 
+			SqlConnection conn = new SqlConnection(connectionString); 
 			
 			DataSet dataSet = new DataSet();
 			SqlDataAdapter dataAdapter = new SqlDataAdapter(selectString, conn);
@@ -68,7 +71,7 @@ namespace UIS.User
 			string deleteString = "DELETE FROM UserInformationTable "
 								+ "WHERE userIdColumn = @userId";
 
-			SqlConnection conn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;"); 
+			SqlConnection conn = new SqlConnection(connectionString); 
 			SqlCommand deleteCommand = new SqlCommand(deleteString, conn);
 			deleteCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
 
@@ -87,7 +90,7 @@ namespace UIS.User
 				+ ", passwordColumn=@password"
 				+ " WHERE userIdColumn = @userId"; 	
 
-			SqlConnection conn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;"); 
+			SqlConnection conn = new SqlConnection(connectionString); 
 			SqlCommand updateCommand = new SqlCommand(updateString, conn);
 			updateCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
 			updateCommand.Parameters.AddWithValue("@password", password ?? string.Empty);
@@ -106,7 +109,7 @@ namespace UIS.User
 			    + "(userIdColumn, passwordColumn) "
 				+ "VALUES (@userId, @password) ";
 
-			SqlConnection conn = new SqlConnection("Server=localhost;UID=sa;PWD=password;Language=;Database=pubs;"); 
+			SqlConnection conn = new SqlConnection(connectionString); 
 			SqlCommand insertCommand = new SqlCommand(insertString, conn);
 			insertCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
 			insertCommand.Parameters.AddWithValue("@password", password ?? string.Empty);
