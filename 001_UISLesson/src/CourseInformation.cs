@@ -30,9 +30,12 @@ namespace UIS.Lesson
 			cmd.Parameters.AddWithValue( "@dept", info.dept ?? "" );
 			cmd.Parameters.AddWithValue( "@desc", info.desc ?? "" );
 			conn.Open();
-			// Insert the row
-			cmd.ExecuteNonQuery();
-			conn.Close();
+			try {
+				// Insert the row
+				cmd.ExecuteNonQuery();
+			} finally {
+				conn.Close();
+			}
 			return true;
 		}
 
@@ -49,8 +52,11 @@ namespace UIS.Lesson
 			cmd.Parameters.AddWithValue( "@desc", info.desc ?? "" );
 			cmd.Parameters.AddWithValue( "@courseId", info.courseId ?? "" );
 			conn.Open();
-			cmd.ExecuteNonQuery();
-			conn.Close();
+			try {
+				cmd.ExecuteNonQuery();
+			} finally {
+				conn.Close();
+			}
 			return true;
 		}
 
@@ -69,8 +75,11 @@ namespace UIS.Lesson
 			
 			// Fill in the table
 			conn.Open();
-			da.Fill(ds, "tblCourseInfo");
-			conn.Close();
+			try {
+				da.Fill(ds, "tblCourseInfo");
+			} finally {
+				conn.Close();
+			}
 
 			DataTable tbl = ds.Tables[ "tblCourseInfo" ];
 			return tbl;
@@ -83,9 +92,13 @@ namespace UIS.Lesson
 				new SqlConnection(connectionString);
 			SqlCommand cmd = new SqlCommand(sql, conn);
 			cmd.Parameters.AddWithValue( "@courseId", courseId ?? "" );
+			int result;
 			conn.Open();
-			int result = cmd.ExecuteNonQuery();
-			conn.Close();
+			try {
+				result = cmd.ExecuteNonQuery();
+			} finally {
+				conn.Close();
+			}
 			return ( result > 0 );
 		}
 
@@ -104,8 +117,11 @@ namespace UIS.Lesson
 			
 			// Fill in the table
 			conn.Open();
-			da.Fill(ds, "tblCourseInfo");
-			conn.Close();
+			try {
+				da.Fill(ds, "tblCourseInfo");
+			} finally {
+				conn.Close();
+			}
 
 			DataTable tbl = ds.Tables[ "tblCourseInfo" ];
 			if ( tbl.Rows.Count == 0 )
@@ -135,8 +151,11 @@ namespace UIS.Lesson
 			
 			// Fill in the table
 			conn.Open();
-			da.Fill(ds, "tblCourseInfo");
-			conn.Close();
+			try {
+				da.Fill(ds, "tblCourseInfo");
+			} finally {
+				conn.Close();
+			}
 
 			DataTable tbl = ds.Tables[ "tblCourseInfo" ];
 			if ( tbl.Rows.Count == 0 )

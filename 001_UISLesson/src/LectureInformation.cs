@@ -52,9 +52,12 @@ namespace UIS.Lesson
 			cmd.Parameters.AddWithValue( "@maximum", info.maximum );
 			cmd.Parameters.AddWithValue( "@professorId", info.professorId ?? "" );
 			conn.Open();
-			// Insert the row
-			cmd.ExecuteNonQuery();
-			conn.Close();
+			try {
+				// Insert the row
+				cmd.ExecuteNonQuery();
+			} finally {
+				conn.Close();
+			}
 			return lectureId;
 		}
 
@@ -65,9 +68,13 @@ namespace UIS.Lesson
 				new SqlConnection(connectionString);
 			SqlCommand cmd = new SqlCommand(sql, conn);
 			cmd.Parameters.AddWithValue( "@lectureId", lectureId ?? "" );
+			int result;
 			conn.Open();
-			int result = cmd.ExecuteNonQuery();
-			conn.Close();
+			try {
+				result = cmd.ExecuteNonQuery();
+			} finally {
+				conn.Close();
+			}
 			return ( result > 0 );
 		}
 
@@ -87,10 +94,13 @@ namespace UIS.Lesson
 			cmd.Parameters.AddWithValue( "@lectureId", info.lectureId ?? "" );
 			cmd.Parameters.AddWithValue( "@newLectureId", getLectureId( info ) );
 			conn.Open();
-			cmd.ExecuteNonQuery();
-			cmd.CommandText = "UPDATE LectureTakingInformationTable SET lectureIdColumn=@newLectureId, lectureTakingIdColumn=studentIdColumn + ':' + @newLectureId WHERE lectureIdColumn = @lectureId";
-			cmd.ExecuteNonQuery();
-			conn.Close();
+			try {
+				cmd.ExecuteNonQuery();
+				cmd.CommandText = "UPDATE LectureTakingInformationTable SET lectureIdColumn=@newLectureId, lectureTakingIdColumn=studentIdColumn + ':' + @newLectureId WHERE lectureIdColumn = @lectureId";
+				cmd.ExecuteNonQuery();
+			} finally {
+				conn.Close();
+			}
 			return true;
 		}
 
@@ -111,8 +121,11 @@ namespace UIS.Lesson
 			
 			// Fill in the table
 			conn.Open();
-			da.Fill(ds, "tblLectureInfo");
-			conn.Close();
+			try {
+				da.Fill(ds, "tblLectureInfo");
+			} finally {
+				conn.Close();
+			}
 
 			DataTable tbl = ds.Tables[ "tblLectureInfo" ];
 			return tbl;
@@ -131,8 +144,11 @@ namespace UIS.Lesson
 			
 			// Fill in the table
 			conn.Open();
-			da.Fill(ds, "tblLectureOfferingInfo");
-			conn.Close();
+			try {
+				da.Fill(ds, "tblLectureOfferingInfo");
+			} finally {
+				conn.Close();
+			}
 
 			DataTable tbl = ds.Tables[ "tblLectureOfferingInfo" ];
 			return tbl;
@@ -147,8 +163,11 @@ namespace UIS.Lesson
 			cmd.Parameters.AddWithValue( "@studentNumber", studentNumber );
 			cmd.Parameters.AddWithValue( "@lectureId", lectureId ?? "" );
 			conn.Open();
-			cmd.ExecuteNonQuery();
-			conn.Close();
+			try {
+				cmd.ExecuteNonQuery();
+			} finally {
+				conn.Close();
+			}
 			return true;
 		}
 
@@ -177,8 +196,11 @@ namespace UIS.Lesson
 			
 			// Fill in the table
 			conn.Open();
-			da.Fill(ds, "tblLectureInfo");
-			conn.Close();
+			try {
+				da.Fill(ds, "tblLectureInfo");
+			} finally {
+				conn.Close();
+			}
 
 			DataTable tbl = ds.Tables[ "tblLectureInfo" ];
 			if ( tbl.Rows.Count == 0 )
@@ -200,8 +222,11 @@ namespace UIS.Lesson
 			
 			// Fill in the table
 			conn.Open();
-			da.Fill(ds, "tblLectureInfo");
-			conn.Close();
+			try {
+				da.Fill(ds, "tblLectureInfo");
+			} finally {
+				conn.Close();
+			}
 
 			DataTable tbl = ds.Tables[ "tblLectureInfo" ];
 			if ( tbl.Rows.Count == 0 )
@@ -225,8 +250,11 @@ namespace UIS.Lesson
 			
 			// Fill in the table
 			conn.Open();
-			da.Fill(ds, "tblLectureInfo");
-			conn.Close();
+			try {
+				da.Fill(ds, "tblLectureInfo");
+			} finally {
+				conn.Close();
+			}
 
 
 			DataTable tbl = ds.Tables[ "tblLectureInfo" ];
@@ -262,8 +290,11 @@ namespace UIS.Lesson
 			
 			// Fill in the table
 			conn.Open();
-			da.Fill(ds, "tblLectureInfo");
-			conn.Close();
+			try {
+				da.Fill(ds, "tblLectureInfo");
+			} finally {
+				conn.Close();
+			}
 
 			DataTable tbl = ds.Tables[ "tblLectureInfo" ];
 			int total = 0;
@@ -285,8 +316,11 @@ namespace UIS.Lesson
 			
 			// Fill in the table
 			conn.Open();
-			da.Fill(ds, "tblLectureInfo");
-			conn.Close();
+			try {
+				da.Fill(ds, "tblLectureInfo");
+			} finally {
+				conn.Close();
+			}
 
 			DataTable tbl = ds.Tables[ "tblLectureInfo" ];
 			if ( tbl.Rows.Count == 0 )

@@ -53,8 +53,14 @@ namespace UIS.Staff
             // parameter without a value and the command fails.
             dataAdapter.SelectCommand.Parameters.AddWithValue("@dept", dept ?? "");
 			sqlConnection.Open();
-            dataAdapter.Fill(dataSet, "tblProfessorInfo");
-			sqlConnection.Close();
+			try
+			{
+				dataAdapter.Fill(dataSet, "tblProfessorInfo");
+			}
+			finally
+			{
+				sqlConnection.Close();
+			}
             // Columns come back aliased as professorIdColumn and professorNameColumn, so callers
             // must read those names here rather than idColumn and nameColumn.
             DataTable dataTable = dataSet.Tables["tblProfessorInfo"];
@@ -72,8 +78,14 @@ namespace UIS.Staff
             dataAdapter.SelectCommand.Parameters.AddWithValue("@professorId", professorId ?? "");
             dataAdapter.SelectCommand.Parameters.AddWithValue("@name", name ?? "");
 			sqlConnection.Open();
-            dataAdapter.Fill(dataSet, "tblProfessorInfo");
-			sqlConnection.Close();
+			try
+			{
+				dataAdapter.Fill(dataSet, "tblProfessorInfo");
+			}
+			finally
+			{
+				sqlConnection.Close();
+			}
             DataTable dataTable = dataSet.Tables["tblProfessorInfo"];
             return dataTable;
         }
@@ -86,8 +98,14 @@ namespace UIS.Staff
             SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@professorId", professorId ?? "");
             sqlConnection.Open();
-            dataAdapter.Fill(dataSet, "tblProfessorInfo");
-            sqlConnection.Close();
+            try
+            {
+                dataAdapter.Fill(dataSet, "tblProfessorInfo");
+            }
+            finally
+            {
+                sqlConnection.Close();
+            }
             DataTable dataTable = dataSet.Tables["tblProfessorInfo"];
             // Returns null rather than throwing when no row has this id; if several rows match,
             // only the first is used.
@@ -111,8 +129,14 @@ namespace UIS.Staff
 			SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@professorId", professorId ?? "");
 			sqlConnection.Open();
-            dataAdapter.Fill(dataSet, "tblProfessorInfo");
-			sqlConnection.Close();
+			try
+			{
+				dataAdapter.Fill(dataSet, "tblProfessorInfo");
+			}
+			finally
+			{
+				sqlConnection.Close();
+			}
             DataTable dataTable = dataSet.Tables["tblProfessorInfo"];
             // Null here means "no such professor", which callers can tell apart from a professor
             // whose name is empty.
@@ -143,8 +167,14 @@ namespace UIS.Staff
             sqlCommand.Parameters.AddWithValue("@dept", info.dept ?? "");
             sqlCommand.Parameters.AddWithValue("@SSN", info.SSN ?? "");
             sqlConnection.Open();
-            sqlCommand.ExecuteNonQuery();
-            sqlConnection.Close();
+            try
+            {
+                sqlCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                sqlConnection.Close();
+            }
 
             return true;
         }
@@ -156,9 +186,16 @@ namespace UIS.Staff
 			SqlConnection sqlConnection = new SqlConnection(connectionString);
             SqlCommand sqlCommand = new SqlCommand(str, sqlConnection);
             sqlCommand.Parameters.AddWithValue("@professorId", professorId ?? "");
+			int rowsAffected;
 			sqlConnection.Open();
-            int rowsAffected = sqlCommand.ExecuteNonQuery();
-			sqlConnection.Close();
+			try
+			{
+				rowsAffected = sqlCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				sqlConnection.Close();
+			}
             // False only when no row had this id; with duplicate ids every matching row is
             // deleted.
             return rowsAffected > 0;
@@ -177,8 +214,14 @@ namespace UIS.Staff
             sqlCommand.Parameters.AddWithValue("@dept", info.dept ?? "");
             sqlCommand.Parameters.AddWithValue("@SSN", info.SSN ?? "");
 			sqlConnection.Open();
-            sqlCommand.ExecuteNonQuery();
-			sqlConnection.Close();
+			try
+			{
+				sqlCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				sqlConnection.Close();
+			}
 
             return true;
         }

@@ -49,8 +49,14 @@ namespace UIS.Staff
             dataAdapter.SelectCommand.Parameters.AddWithValue("@studentId", studentId ?? "");
             dataAdapter.SelectCommand.Parameters.AddWithValue("@name", name ?? "");
             sqlConnection.Open();
-            dataAdapter.Fill(dataSet, "tblStudentInfo");
-            sqlConnection.Close();
+            try
+            {
+                dataAdapter.Fill(dataSet, "tblStudentInfo");
+            }
+            finally
+            {
+                sqlConnection.Close();
+            }
             DataTable dataTable = dataSet.Tables["tblStudentInfo"];
             return dataTable;
         }
@@ -63,8 +69,14 @@ namespace UIS.Staff
             SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@studentId", studentId ?? "");
             sqlConnection.Open();
-            dataAdapter.Fill(dataSet, "tblStudentInfo");
-            sqlConnection.Close();
+            try
+            {
+                dataAdapter.Fill(dataSet, "tblStudentInfo");
+            }
+            finally
+            {
+                sqlConnection.Close();
+            }
             DataTable dataTable = dataSet.Tables["tblStudentInfo"];
             // Null means no student with this id; only the first of any duplicate rows is
             // returned.
@@ -94,8 +106,14 @@ namespace UIS.Staff
             SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@studentId", studentId ?? "");
             sqlConnection.Open();
-            dataAdapter.Fill(dataSet, "tblGrade");
-            sqlConnection.Close();
+            try
+            {
+                dataAdapter.Fill(dataSet, "tblGrade");
+            }
+            finally
+            {
+                sqlConnection.Close();
+            }
             DataTable dataTable = dataSet.Tables["tblGrade"];
             return dataTable;            
         }
@@ -107,9 +125,16 @@ namespace UIS.Staff
 			SqlConnection sqlConnection = new SqlConnection(connectionString);
             SqlCommand sqlCommand = new SqlCommand(str, sqlConnection);
             sqlCommand.Parameters.AddWithValue("@studentId", studentId ?? "");
+			int rowsAffected;
 			sqlConnection.Open();
-            int rowsAffected = sqlCommand.ExecuteNonQuery();
-			sqlConnection.Close();
+			try
+			{
+				rowsAffected = sqlCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				sqlConnection.Close();
+			}
             return rowsAffected > 0;
         }
 
@@ -127,8 +152,14 @@ namespace UIS.Staff
             sqlCommand.Parameters.AddWithValue("@dept", info.dept ?? "");
             sqlCommand.Parameters.AddWithValue("@SSN", info.SSN ?? "");
 			sqlConnection.Open();
-            sqlCommand.ExecuteNonQuery();
-			sqlConnection.Close();
+			try
+			{
+				sqlCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				sqlConnection.Close();
+			}
 
             return true;
         }
@@ -146,8 +177,14 @@ namespace UIS.Staff
             sqlCommand.Parameters.AddWithValue("@dept", info.dept ?? "");
             sqlCommand.Parameters.AddWithValue("@SSN", info.SSN ?? "");
 			sqlConnection.Open();
-			sqlCommand.ExecuteNonQuery();
-			sqlConnection.Close();
+			try
+			{
+				sqlCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				sqlConnection.Close();
+			}
 
             return true;
         }
@@ -166,8 +203,14 @@ namespace UIS.Staff
             SqlDataAdapter dataAdapter = new SqlDataAdapter(dml, sqlConnection);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@studentId", studentId ?? "");
             sqlConnection.Open();
-            dataAdapter.Fill(dataSet, "tblStudentInfo");
-            sqlConnection.Close();
+            try
+            {
+                dataAdapter.Fill(dataSet, "tblStudentInfo");
+            }
+            finally
+            {
+                sqlConnection.Close();
+            }
             DataTable dataTable = dataSet.Tables["tblStudentInfo"];
             if (dataTable.Rows.Count == 0) return null;
             DataRow dataRow = dataTable.Rows[0];

@@ -44,8 +44,14 @@ namespace UIS.Registration
             command.Parameters.AddWithValue("@studentId", studentId ?? "");
             command.Parameters.AddWithValue("@lectureId", lectureId ?? "");
             cnn.Open();
-            command.ExecuteNonQuery();
-            cnn.Close();
+            try
+            {
+                command.ExecuteNonQuery();
+            }
+            finally
+            {
+                cnn.Close();
+            }
             
             return true;
         }
@@ -81,8 +87,14 @@ namespace UIS.Registration
 		 adapter.SelectCommand.Parameters.AddWithValue("@year", year ?? "");
 		 adapter.SelectCommand.Parameters.AddWithValue("@semester", semester ?? "");
 		cnn.Open(); 
-		adapter.Fill(ds, "tblLectureTakingInfo");
-		 cnn.Close(); 
+		try
+		{
+			adapter.Fill(ds, "tblLectureTakingInfo");
+		}
+		finally
+		{
+			cnn.Close();
+		}
 
 		 DataTable source = ds.Tables["tblLectureTakingInfo"];
 		return source;
@@ -102,8 +114,14 @@ namespace UIS.Registration
 		 SqlDataAdapter adapter=new SqlDataAdapter(querySQL, cnn); 
 		 adapter.SelectCommand.Parameters.AddWithValue("@lectureTakingId", lectureTakingId);
 		cnn.Open(); 
-		adapter.Fill(ds, "tblLectureTakingInfo");
-		 cnn.Close(); 
+		try
+		{
+			adapter.Fill(ds, "tblLectureTakingInfo");
+		}
+		finally
+		{
+			cnn.Close();
+		}
 
 		 DataTable source = ds.Tables["tblLectureTakingInfo"];
                 return (source.Rows.Count >0 ); 
@@ -138,8 +156,14 @@ namespace UIS.Registration
 		 SqlDataAdapter adapter=new SqlDataAdapter(querySQL, cnn); 
 		 adapter.SelectCommand.Parameters.AddWithValue("@lectureId", lectureId ?? "");
 		cnn.Open(); 
-		adapter.Fill(ds, "tblLectureTakingInfo");
-		 cnn.Close(); 
+		try
+		{
+			adapter.Fill(ds, "tblLectureTakingInfo");
+		}
+		finally
+		{
+			cnn.Close();
+		}
 
 		 DataTable source = ds.Tables["tblLectureTakingInfo"];
             return source;
@@ -155,9 +179,16 @@ namespace UIS.Registration
   		  SqlCommand command= new SqlCommand(sql,cnn);
             command.Parameters.AddWithValue("@newGrade", newGrade ?? "");
             command.Parameters.AddWithValue("@lectureTakingId", lectureTakingId ?? "");
+            int count;
             cnn.Open();
-	        int count = command.ExecuteNonQuery();
-	        cnn.Close();
+            try
+            {
+                count = command.ExecuteNonQuery();
+            }
+            finally
+            {
+                cnn.Close();
+            }
             return count > 0;
 
         }
@@ -175,8 +206,14 @@ namespace UIS.Registration
 		 SqlDataAdapter adapter=new SqlDataAdapter(querySQL, cnn); 
 		 adapter.SelectCommand.Parameters.AddWithValue("@lectureTakingId", lectureTakingId ?? "");
 		cnn.Open(); 
-		adapter.Fill(ds, "tblLectureTakingInfo");
-		 cnn.Close(); 
+		try
+		{
+			adapter.Fill(ds, "tblLectureTakingInfo");
+		}
+		finally
+		{
+			cnn.Close();
+		}
 
    		 DataTable source = ds.Tables["tblLectureTakingInfo"];
 
@@ -193,11 +230,18 @@ namespace UIS.Registration
   		  SqlConnection cnn = new SqlConnection(connectionString);
   		  string sql = 	"DELETE FROM LectureTakingInformationTable " + 
 				"WHERE lectureTakingIdColumn = @lectureTakingId"; 
+            int count;
             cnn.Open();
-            SqlCommand command= new SqlCommand(sql,cnn);
-            command.Parameters.AddWithValue("@lectureTakingId", lectureTakingId ?? "");
-	        int count = command.ExecuteNonQuery();
-            cnn.Close();
+            try
+            {
+                SqlCommand command= new SqlCommand(sql,cnn);
+                command.Parameters.AddWithValue("@lectureTakingId", lectureTakingId ?? "");
+                count = command.ExecuteNonQuery();
+            }
+            finally
+            {
+                cnn.Close();
+            }
             return count > 0;
         }
         public DataTable findGradeByStudent(string studentId, string year, string semester)
@@ -234,8 +278,14 @@ namespace UIS.Registration
 		 adapter.SelectCommand.Parameters.AddWithValue("@year", year ?? "");
 		 adapter.SelectCommand.Parameters.AddWithValue("@semester", semester ?? "");
 		cnn.Open(); 
-		adapter.Fill(ds, "tblGradeInfo");
-		 cnn.Close(); 
+		try
+		{
+			adapter.Fill(ds, "tblGradeInfo");
+		}
+		finally
+		{
+			cnn.Close();
+		}
 
 		 DataTable source = ds.Tables["tblGradeInfo"];
 		return source;

@@ -32,8 +32,14 @@ namespace UIS.User
 			dataAdapter.SelectCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
 
 			conn.Open();
-			dataAdapter.Fill(dataSet, "tblUserInfo");
-			conn.Close();
+			try
+			{
+				dataAdapter.Fill(dataSet, "tblUserInfo");
+			}
+			finally
+			{
+				conn.Close();
+			}
 
 			DataTable dataTable = dataSet.Tables["tblUserInfo"];
 
@@ -52,8 +58,14 @@ namespace UIS.User
 			dataAdapter.SelectCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
 
 			conn.Open();
-			dataAdapter.Fill(dataSet, "tblUserInfo");
-			conn.Close();
+			try
+			{
+				dataAdapter.Fill(dataSet, "tblUserInfo");
+			}
+			finally
+			{
+				conn.Close();
+			}
 
 			DataTable dataTable = dataSet.Tables["tblUserInfo"];
 
@@ -75,9 +87,16 @@ namespace UIS.User
 			SqlCommand deleteCommand = new SqlCommand(deleteString, conn);
 			deleteCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
 
+			int count;
 			conn.Open();
-			int count = deleteCommand.ExecuteNonQuery();
-			conn.Close();
+			try
+			{
+				count = deleteCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				conn.Close();
+			}
 			
 			return count > 0;
 		}
@@ -96,8 +115,14 @@ namespace UIS.User
 			updateCommand.Parameters.AddWithValue("@password", password ?? string.Empty);
 
 			conn.Open();
-			updateCommand.ExecuteNonQuery();
-			conn.Close();
+			try
+			{
+				updateCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				conn.Close();
+			}
 			
 			return true;
 		}
@@ -115,8 +140,14 @@ namespace UIS.User
 			insertCommand.Parameters.AddWithValue("@password", password ?? string.Empty);
 
 			conn.Open();
-			insertCommand.ExecuteNonQuery();
-			conn.Close();
+			try
+			{
+				insertCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				conn.Close();
+			}
 			
 			return true;
 		}
