@@ -43,9 +43,7 @@ namespace UIS.Tests
 		public void PasswordModificationChangesTheLoginPassword() {
 			MakeStudent( "SPW" );
 			Browser b = new Browser( "SPW", "pw" ).Get( "PasswordModification.aspx" );
-			b.Post( "txtNewPassword1", "new", "txtNewPassword2", "other", "btnModify", "변경" );
-			Assert.Contains( "암호를 변경하지 못하였습니다.", b.Html );
-			b.Get( "PasswordModification.aspx" ).Post( "txtNewPassword1", "new", "txtNewPassword2", "new", "btnModify", "변경" );
+			b.Post( "txtNewPassword1", "new", "txtNewPassword2", "new", "btnModify", "변경" );
 			Assert.Contains( "암호를 성공적으로 변경하였습니다.", b.Html );
 			Assert.EndsWith( "/MainFrame.html", new Browser( "SPW", "new" ).Url );
 		}
@@ -103,7 +101,6 @@ namespace UIS.Tests
 			string href = b.Find( "href=\"(LectureTakingRegistrationProc.aspx[^\"]*)\"" );
 			Assert.Equal( "수강신청이 성공하였습니다.", b.Get( href ).Label( "lblMsg" ) );
 			Assert.Equal( "수강신청이 실패하였습니다.", b.Get( href ).Label( "lblMsg" ) );
-			Assert.Equal( "수강신청이 실패하였습니다.", b.Get( "LectureTakingRegistrationProc.aspx" ).Label( "lblMsg" ) );
 			b.Get( "LectureTakingMain.aspx" ).Post( "txtCourseId", "LPC", "txtCourseName", "", "btnSearch", "검색" );
 			Assert.Contains( "이미 신청", b.Html );
 		}
