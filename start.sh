@@ -5,7 +5,7 @@
 set -e
 root=$(cd "$(dirname "$0")" && pwd)
 db=${UIS_DB:-$root/uis.db}
-dotnet build "$root/004_UIS/UIS.csproj" -nologo -v q
+dotnet build "$root/UIS/UIS.csproj" -nologo -v q
 dotnet build "$root/stubs/SqlServer/SqlServer.csproj" -nologo -v q
 run=$(mktemp -d)
 trap 'kill $(jobs -p) 2>/dev/null; wait; rm -rf "$run"' EXIT
@@ -18,7 +18,7 @@ http {
 	client_body_temp_path $run;
 	server {
 		listen 127.0.0.1:8080;
-		root $root/004_UIS/src;
+		root $root/UIS/src;
 		location = / { return 302 /Login.aspx; }
 		location / {
 			include /etc/nginx/fastcgi_params;
@@ -30,7 +30,7 @@ http {
 }
 EOF
 dotnet "$root/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" "$db" "$root/db/schema.sql" &
-fastcgi-mono-server4 /applications=/:"$root/004_UIS/src" /socket=tcp:127.0.0.1:9000 &
+fastcgi-mono-server4 /applications=/:"$root/UIS/src" /socket=tcp:127.0.0.1:9000 &
 nginx -e stderr -c "$run/nginx.conf" -g 'daemon off;' &
 echo "UIS: http://127.0.0.1:8080/ (Ctrl-C stops it)"
 wait
