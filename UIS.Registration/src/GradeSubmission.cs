@@ -1,7 +1,5 @@
 using System;
 using System.EnterpriseServices;
-using System.Data.SqlClient;
-using Lesson = UIS.Lesson;
 namespace UIS.Registration
 {
     [JustInTimeActivationAttribute(true)]

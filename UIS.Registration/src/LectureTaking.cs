@@ -1,6 +1,5 @@
 using System;
 using System.EnterpriseServices;
-using System.Data.SqlClient;
 using System.Data;
 using Lesson = UIS.Lesson;
 namespace UIS.Registration

@@ -1,5 +1,4 @@
 using System.EnterpriseServices;
-using System.Data.SqlClient;
 using System.Data;
 
 namespace UIS.Registration

@@ -1,10 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
 using System.EnterpriseServices;
-using System.Drawing.Printing;
-using System.Resources;
-using System.Security.Permissions;
-using System.Web;
 
 namespace UIS.Staff
 {

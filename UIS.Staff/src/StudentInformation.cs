@@ -1,13 +1,8 @@
 using System;
-using System.Security.Cryptography;
 using System.Data;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.EnterpriseServices;
-using System.Web;
-using System.Drawing.Printing;
-using System.Resources;
-using System.Security.Permissions;
 
 namespace UIS.Staff
 {

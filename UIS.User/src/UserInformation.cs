@@ -3,8 +3,6 @@ using System.Configuration;
 using System.Data.SqlClient;
 using System.EnterpriseServices;
 
-using UIS.Staff;
-
 namespace UIS.User
 {
 	/// <summary>
