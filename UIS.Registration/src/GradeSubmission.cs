@@ -10,7 +10,6 @@ namespace UIS.Registration
         {
         }
 
-        #region Ongoing Services
         [AutoCompleteAttribute()]       
         public bool register(GradeSubmissionInfo[] grades)
         {
@@ -19,7 +18,6 @@ namespace UIS.Registration
             	lectureTaking.updateGrade(grades[i].lectureTakingId, grades[i].grade);
             return true;
         }
-        #endregion
     }
 
     public class GradeSubmissionInfo

@@ -39,7 +39,6 @@ namespace UIS.Registration
             lecture.incrementStudentNumber(lectureId);
             return true;
         }
-        #region ongoing service
         public DataTable searchLectureByStudent(string studentId, string year, string semester)
         {
             LectureTakingInformation lectureTaking = new LectureTakingInformation();
@@ -147,9 +146,7 @@ if (count == 0) return 0;
 
 	        return true;
         }
-        #endregion ongoing service
 
-        #region helper methods
         private bool isRegistered(string studentId, string lectureId)
         {
             LectureTakingInformation lectureTaking = new LectureTakingInformation();
@@ -197,7 +194,6 @@ if (count == 0) return 0;
             } 
             return results;
         }
-        #endregion helper methods
     }
 
 }

@@ -11,13 +11,11 @@ namespace UIS.Registration
         {
         }
 
-        #region Ongoing Services
         public DataTable searchGrade(string studentId, string year, string semester){
             LectureTakingInformation lectureTaking = new LectureTakingInformation();
             return lectureTaking.findGradeByStudent(studentId, year, semester);
 
         }
-        #endregion
     }
 
 }
