@@ -28,11 +28,11 @@ namespace UIS.Registration
                 return false;
 
             Lesson.LectureInfo info = lecture.retrieve(lectureId);
-         	int total = lecture.getTotalCredit(studentId,info.year,info.semester);
+            int total = lecture.getTotalCredit(studentId,info.year,info.semester);
             int cur = lecture.getCredit(lectureId);
             	
             if (total+cur>18)
-            	return false;
+                return false;
 
             lectureTaking.create(studentId, lectureId);
             		
@@ -42,20 +42,18 @@ namespace UIS.Registration
         public DataTable searchLectureByStudent(string studentId, string year, string semester)
         {
             LectureTakingInformation lectureTaking = new LectureTakingInformation();
-            DataTable source = lectureTaking.findByStudent(studentId, year, semester); 
-            return source;
+            return lectureTaking.findByStudent(studentId, year, semester);
         }
         public DataTable searchStudentByLecture(string lectureId)
         {
             LectureTakingInformation lectureTaking = new LectureTakingInformation();
             DataTable source = lectureTaking.findByLecture(lectureId); 
 
-            int num = source.Rows.Count;
             DataTable results = new DataTable("StudentList");
             results.Columns.Add("seqNumber", typeof(string));
             results.Columns.Add("studentIdColumn", typeof(string));
             results.Columns.Add("studentNameColumn", typeof(string));
-                        results.Columns.Add("SSNColumn", typeof(string));
+            results.Columns.Add("SSNColumn", typeof(string));
             results.Columns.Add("gradeColumn", typeof(string));
             results.Columns.Add("lectureTakingIdColumn", typeof(string));
 
@@ -76,7 +74,7 @@ namespace UIS.Registration
         }
         public int getTotalCreditForStudent(string studentId,string year,string semester)
         {
-LectureTakingInformation lectureTaking = new LectureTakingInformation();
+            LectureTakingInformation lectureTaking = new LectureTakingInformation();
             DataTable source = lectureTaking.findByStudent(studentId, year, semester); 
             int sum = 0;
             foreach (DataRow row in source.Rows){
@@ -87,13 +85,12 @@ LectureTakingInformation lectureTaking = new LectureTakingInformation();
         }
         public float getAverageGradeForLecture(string lectureId)
         {
-LectureTakingInformation lectureTaking = new LectureTakingInformation();
+            LectureTakingInformation lectureTaking = new LectureTakingInformation();
             DataTable source = lectureTaking.findByLecture(lectureId); 
 
-int count = 0;
+            int count = 0;
             int sum = 0;
             foreach (DataRow row in source.Rows){
-                int credit = int.Parse(row["creditColumn"].ToString());
                 int gradeScore = 0;
                 switch (row["gradeColumn"].ToString().ToUpper().PadRight(1)[0]){
                     case 'A': gradeScore = 4; break;
@@ -106,15 +103,15 @@ int count = 0;
                 count = count + 1;
                 sum = sum + gradeScore;
             }
-	if (count == 0) return 0;
+            if (count == 0) return 0;
             return (float) sum/count;
         }
         public float getAverageGradeForStudent(string studentId, string year, string semester)
         {
-LectureTakingInformation lectureTaking = new LectureTakingInformation();
+            LectureTakingInformation lectureTaking = new LectureTakingInformation();
             DataTable source = lectureTaking.findByStudent(studentId,year, semester); 
 
-int count = 0;
+            int count = 0;
             int sum = 0;
             foreach (DataRow row in source.Rows){
                 int credit = int.Parse(row["creditColumn"].ToString());
@@ -130,7 +127,7 @@ int count = 0;
                 count = count + credit;
                 sum = sum + credit*gradeScore;
             }
-if (count == 0) return 0;
+            if (count == 0) return 0;
             return (float) sum/count;
         }
         [AutoCompleteAttribute()]
@@ -141,10 +138,10 @@ if (count == 0) return 0;
 
             lectureTaking.delete(lectureTakingId); 
 
-	        Lesson.LectureInformation lecture = new Lesson.LectureInformation();
-            	lecture.decrementStudentNumber(lectureId);
+            Lesson.LectureInformation lecture = new Lesson.LectureInformation();
+            lecture.decrementStudentNumber(lectureId);
 
-	        return true;
+            return true;
         }
 
         private bool isRegistered(string studentId, string lectureId)
