@@ -24,8 +24,7 @@ namespace UIS.Lesson
 		public DataTable search( string courseId, string courseName ) {
 			CourseInformation info = new CourseInformation();
 
-			DataTable tbl = info.find( courseId, courseName );
-			return tbl;
+			return info.find( courseId, courseName );
 		}
 
 		[AutoComplete]

@@ -52,16 +52,14 @@ namespace UIS.Lesson
 		public DataTable searchByCourse( string courseId, string courseName, string year, string semester ) {
 			LectureInformation inst = new LectureInformation();
 
-			DataTable tbl = inst.findByCourse( courseId, courseName, 
+			return inst.findByCourse( courseId, courseName, 
 				year, semester );
-			return tbl;
 		}
 
 		public DataTable searchByProfessor( string professorId, string year, string semester ) {
 			LectureInformation inst = new LectureInformation();
 
-			DataTable tbl = inst.findByProfessor( professorId, year, semester );
-			return tbl;
+			return inst.findByProfessor( professorId, year, semester );
 		}
 
 		public LectureOfferingInfo retrieveOfferingInfo( string lectureId ) {

@@ -273,8 +273,7 @@ namespace UIS.Staff
             // 0, the same as an all-F record.
             if (cumulatedCredit == 0) return 0f;
             // Float division keeps the fraction: 16 / 5 = 3.2 rather than an integer 3.
-            float avrGrade = (float)cumulatedPoint/(float)cumulatedCredit;
-            return avrGrade;
+            return (float)cumulatedPoint/cumulatedCredit;
         }
     }
 
@@ -291,15 +290,13 @@ namespace UIS.Staff
         public DataTable search(string studentId, string name)
         {
             StudentInformation studentInformation = new StudentInformation();
-            DataTable studentDataTable = studentInformation.find(studentId, name);
-            return studentDataTable;
+            return studentInformation.find(studentId, name);
         }
 
         public StudentInfo retrieve(string studentId)
         {
             StudentInformation studentInformation = new StudentInformation();
-            StudentInfo studentInfo = studentInformation.retrieve(studentId);
-            return studentInfo;
+            return studentInformation.retrieve(studentId);
         }
         public int getTotalCredit(string studentId)
         {

@@ -32,9 +32,7 @@ namespace UIS.User
 
 			string passwordInDB = userInformation.getPassword(userId);
 
-			bool verified = passwordInDB != null && passwordInDB.CompareTo(password) == 0;
-
-			return verified;
+			return passwordInDB != null && passwordInDB.CompareTo(password) == 0;
 		}
 
 		[AutoComplete]
