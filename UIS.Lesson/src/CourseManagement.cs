@@ -54,10 +54,10 @@ namespace UIS.Lesson
 		public bool remove( string courseId ) {
 			CourseInformation info = new CourseInformation();
 
-			LectureManagement lectureInfo = new LectureManagement();
+			LectureManagement lectureManagement = new LectureManagement();
 			// If lectures for this course exist in LectureInfo, the course is not deleted.
-			if ( lectureInfo.exist( courseId ) )
-				return false; // LectureInfo에 courseId에 해당하는 강의가 온존재하면 삭제되지 않음
+			if ( lectureManagement.exist( courseId ) )
+				return false; // LectureInfo에 courseId에 해당하는 강의가 존재하면 삭제되지 않음
 			
 			return info.delete( courseId );
 		}
