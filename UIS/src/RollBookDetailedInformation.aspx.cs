@@ -30,9 +30,8 @@ namespace UIS
 			if(!this.Page.IsPostBack)
 			{
 				string sLectureId = this.Request["lectureId"].ToString();
-				LectureOfferingInfo lof;
 				UIS.Lesson.LectureManagement lm = new UIS.Lesson.LectureManagement();
-				lof = lm.retrieveOfferingInfo(sLectureId);
+				LectureOfferingInfo lof = lm.retrieveOfferingInfo(sLectureId);
 				this.lblCourseId.Text = lof.courseId;
 				this.lblCourseName.Text = lof.courseName;
 				this.lblCredit.Text = lof.credit.ToString();

@@ -54,14 +54,12 @@ namespace UIS
 			}
 			string sUserId = Session["userId"].ToString();
 			string sYear = txtYear.Text;
-			string sSemester = this.ddlSemester.SelectedItem.Value.ToString();
+			string sSemester = this.ddlSemester.SelectedItem.Value;
 			if(sSemester == "all")
 				sSemester = "";
 
 			UIS.Lesson.LectureManagement lm = new UIS.Lesson.LectureManagement();
-			DataTable dt;
-
-			dt = lm.searchByProfessor(sUserId, sYear, sSemester);
+			DataTable dt = lm.searchByProfessor(sUserId, sYear, sSemester);
 			this.dgLectureList.DataSource = dt;
 			dgLectureList.DataBind();
 		}
